@@ -86,6 +86,7 @@ public class IAPManager : MonoBehaviour
             name = m_names[productId],
             desc = m_descs[productId],
             price = m_prices[productId],
+            amount = m_amounts[productId],
             alias = m_alias[productId],
             callbackobj = Constants.callbackobj,
             callbackfun = Constants.callbackfun
