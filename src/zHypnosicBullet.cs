@@ -20,11 +20,10 @@ public class zHypnosicBullet : MonoBehaviour {
         yield return new WaitForSeconds(destroyTime);
         // Disabling the collider first stops hits while the remaining particles fade.
         GetComponent<CircleCollider2D>().enabled = false;
-        ParticleSystem emission = GetComponentInChildren<ParticleSystem>();
-        var emit = emission.emission;
+        var emission = GetComponentInChildren<ParticleSystem>().emission;
         // Only stops new particles; live ones finish during timeWaitForPSEnd before the object is
         // destroyed.
-        emit.enabled = false;
+        emission.enabled = false;
         yield return new WaitForSeconds(timeWaitForPSEnd);
         Destroy(gameObject);
     }
